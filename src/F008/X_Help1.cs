@@ -198,8 +198,8 @@ namespace F008 {
 			if (gShowInTask == 1 ) ShowInTaskbar = true;
 			else				ShowInTaskbar = false;
 
-			// The folder is passed with flag 1 before the file name is joined to it.
-			sc.FileFolderEndYenAddDel(gArtFolder, 1);
+			// The folder gets its trailing separator before the file name is joined to it.
+			gArtFolder = sc.FileFolderEndYenAddDel(gArtFolder, 1);
 			gHelpFname = gArtFolder + gArtFile;
 			// This caps how many TABLE blocks become topics; any further blocks are ignored.
 			gMaxTitleSu = 100;
