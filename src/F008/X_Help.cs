@@ -99,7 +99,7 @@ namespace F008
             // 
             this.textBox6.BackColor = System.Drawing.Color.White;
             this.textBox6.Cursor = System.Windows.Forms.Cursors.Default;
-            this.textBox6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Millimeter, ((byte)(128)));
+            this.textBox6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.textBox6.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.textBox6.Location = new System.Drawing.Point(215, 4);
             this.textBox6.Multiline = true;
@@ -120,7 +120,7 @@ namespace F008
             // linkLabel1
             // 
             this.linkLabel1.BackColor = System.Drawing.SystemColors.Window;
-            this.linkLabel1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Millimeter, ((byte)(128)));
+            this.linkLabel1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.linkLabel1.Location = new System.Drawing.Point(271, 229);
             this.linkLabel1.Name = "linkLabel1";
             this.linkLabel1.Size = new System.Drawing.Size(215, 19);
