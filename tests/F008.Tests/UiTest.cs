@@ -63,12 +63,18 @@ namespace F008.Tests
 		// from that form's message loop, so that onOpen may open further modal boxes.
 		protected static void Dialogs(Action trigger, Action<Form> onOpen)
 		{
-			var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+			var before = Application.OpenForms.Cast<Form>().ToList();
+			var seen = new HashSet<Form>(before);
 			var timer = new System.Windows.Forms.Timer { Interval = 50 };
+			int ticks = 0;
 			timer.Tick += (s, e) =>
 			{
+				bool late = ++ticks > 200;
 				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+				{
 					if (f.Visible && seen.Add(f)) f.BeginInvoke((Action)(() => onOpen(f)));
+					if (late && !before.Contains(f)) f.Close();   // a dialog still open after 10 s fails the test instead of hanging it
+				}
 			};
 			timer.Start();
 			try { trigger(); }
