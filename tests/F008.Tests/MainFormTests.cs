@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -7,6 +8,14 @@ namespace F008.Tests
 	public class MainFormTests : UiTest
 	{
 		static MenuItem Item(Form main, string text) => main.Menu.MenuItems.Cast<MenuItem>().Single(m => m.Text == text);
+
+		[Fact]
+		public void MainRunsTheMainWindow()
+		{
+			Form shown = null;
+			Dialogs(() => typeof(MainForm).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null), f => { shown = f; f.Close(); });
+			Assert.IsType<MainForm>(shown);
+		}
 
 		[Fact]
 		public void StartOpensMdiMainWindowWhoseItemsOpenEachScreen()
