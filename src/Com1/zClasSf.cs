@@ -16,7 +16,7 @@ namespace Com1
 		zClasSc sc = new zClasSc();
 		string gDbFile = "";
 		string gDbInfo = "";
-		SortedDictionary<int, string[]> gDbRec = new SortedDictionary<int, string[]>();
+		SortedList<int, string[]> gDbRec = new SortedList<int, string[]>();
 
 		//	レコードファイルを開く（なければフォルダごと作成）　layoutと件数は使用しない
 		public void DbDataSet(int[] layout, string folderFile, int n1, int n2, int n3, string name)
@@ -46,9 +46,7 @@ namespace Com1
 		}
 		public int DbGetNewRecNo(int mode)
 		{
-			int n = 0;
-			foreach (int k in gDbRec.Keys) n = k;
-			return n + 1;
+			return gDbRec.Count == 0 ? 1 : gDbRec.Keys[gDbRec.Count - 1] + 1;
 		}
 		//	fields[1..]をレコードrecNoとして書込む
 		public void DbDataPut(int recNo, string[] fields)
