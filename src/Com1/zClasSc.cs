@@ -360,7 +360,7 @@ namespace Com1
 		//******** 他プログラムの起動 ********************************
 		public void aStartExeNameInfo(string exe, string args)
 		{
-			Process.Start(exe, args);
+			Process.Start(zPath(exe), zPath(args));
 		}
 		//	リンクをブラウザで開く　MonoのLinuxではシェル起動でリンクが開かないのでxdg-openへ渡す
 		public void aStartExeName(string fileOrUrl)

@@ -75,10 +75,12 @@ namespace F008.Tests
 		[Fact]
 		public void ExplorerOpensCodeFolder()
 		{
-			Directory.CreateDirectory(Folder);
-			var f = OpenWith(Folder);
+			// the folder that オプション's 初期値へ戻す stores, ending in '\'
+			string kamoku = ArcFile("ARC_Data", "F008", "Kamoku");
+			Directory.CreateDirectory(kamoku);
+			var f = OpenWith(kamoku + "\\");
 			Call(f, "labelExplorerOpen_Click", f, EventArgs.Empty);
-			Assert.Contains("EXPLORER.EXE /e, " + Folder, StubLog("EXPLORER"));
+			Assert.Contains("EXPLORER.EXE /e, " + kamoku + "/", StubLog("EXPLORER"));
 
 			f = OpenWith("");
 			Assert.Equal(new[] { "フォルダが指定されていません。" }, Messages(() => Call(f, "labelExplorerOpen_Click", f, EventArgs.Empty)));
