@@ -213,14 +213,14 @@ namespace Comp
 			for(int i = 1;i<=al;i++) {
 				xx = sc.aMidM(read,i,1);
 				yy += xx;
-				// Widths are counted in bytes, so a double-byte character adds 2 and must fit
-				// exactly at a field edge for the match to hit.
+				// Widths are counted in bytes, so a double-byte character adds 2. One that crosses a
+				// field edge stays in this field, and its extra byte counts towards the next one.
 				xy = sc.aLenB(xx);
 				ax += xy;
-				if(jj[an]==ax){
+				if(jj[an]<=ax){
 					kk[an]=yy.Trim();
 					yy="";
-					ax=0;
+					ax-=jj[an];
 					if(an==11){
 						// Only records whose first field parses above zero are written; the others
 						// are skipped but still consume their width.

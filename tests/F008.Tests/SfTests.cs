@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -10,17 +11,18 @@ namespace F008.Tests
 	// Com1.zClasSf's record and text files, and the two calls of Comp.zClasPv that rest on them.
 	public class SfTests : UiTest
 	{
-		static string Field(string s, int bytes) => s + new string(' ', bytes - new zClasSc().aLenB(s));
+		static string Field(string s, int bytes) => s + new string(' ', Math.Max(0, bytes - new zClasSc().aLenB(s)));
 
+		// A 備考 longer than its 30 bytes (a double-byte character across its edge) takes the overflow from 工事番号.
 		static string Record(string kind, string date, string teki, string kin, string biko) =>
 			Field(kind, 2) + Field("00001", 5) + Field(date, 8) + Field("131", 6) + Field(teki, 3) + Field(kin, 14) +
-			Field("1", 3) + Field(biko, 30) + Field("K-01", 11) + Field("S-01", 11) + Field("M1", 7);
+			Field("1", 3) + Field(biko, 30) + Field("K-01", 41 - new zClasSc().aLenB(Field(biko, 30))) + Field("S-01", 11) + Field("M1", 7);
 
 		[Fact]
 		public void LegacyImportWritesRecordsAboveZero()
 		{
 			WriteSjis(Path.Combine(Dir, "D:", "ARC_Data", "C008D.M01"),
-				Record("01", "20030705", "001", "12000", "切手代") + Record("00", "20030706", "002", "5", "skip") + Record("02", "20031231", "003", "300", "バス代"));
+				Record("01", "20030705", "001", "12000", new string('x', 29) + "切") + Record("00", "20030706", "002", "5", "skip") + Record("02", "20031231", "003", "300", "バス代"));
 			new zClasPv().aDataConvert();
 
 			var sf = new zClasSf();
@@ -28,7 +30,7 @@ namespace F008.Tests
 			Assert.Equal(2, sf.DbKensuCount());
 			var g = new string[10];
 			sf.DbDataGet(1, g);
-			Assert.Equal(new[] { "2003. 7. 5", "001", "12000", "1", "切手代", "K-01", "S-01" }, g.Skip(1).Take(7));
+			Assert.Equal(new[] { "2003. 7. 5", "001", "12000", "1", new string('x', 29) + "切", "K-01", "S-01" }, g.Skip(1).Take(7));
 			sf.DbDataGet(2, g);
 			Assert.Equal(new[] { "2003.12.31", "003", "300", "1", "バス代" }, g.Skip(1).Take(5));
 		}
