@@ -357,21 +357,21 @@ namespace F008
 			gF917ExeFname  = sc.aAfiReadM("F917ExeFname","",0);
 			this.labelAplExeFname.Text = this.gF917ExeFname;
 
-			// Only an exact "On" checks the box. Any other value, including the "wOn" default
-			// argument, clears it and overrides the designer's Checked = true.
-			if (sc.aAfiReadM("KousokuCopy","wOn",0) == "On") checkKousoku.Checked = true;
+			// Only an exact "On" checks the box. A missing key reads as "On", keeping the designer's
+			// Checked = true on the first run.
+			if (sc.aAfiReadM("KousokuCopy","On",0) == "On") checkKousoku.Checked = true;
 			else checkKousoku.Checked = false;
 
-			if (sc.aAfiReadM("FolderAdd","wOn",0) == "On") checkFolder.Checked = true;
+			if (sc.aAfiReadM("FolderAdd","On",0) == "On") checkFolder.Checked = true;
 			else checkFolder.Checked = false;
 
-			if (sc.aAfiReadM("KousinHikaku","wOn",0) == "On") checkHikaku.Checked = true;
+			if (sc.aAfiReadM("KousinHikaku","On",0) == "On") checkHikaku.Checked = true;
 			else checkHikaku.Checked = false;
 
-			if (sc.aAfiReadM("KakuninMess","wOn",0) == "On") checkMessOn.Checked = true;
+			if (sc.aAfiReadM("KakuninMess","On",0) == "On") checkMessOn.Checked = true;
 			else checkMessOn.Checked = false;
 
-			if (sc.aAfiReadM("CopySakiWrite","wOn",0) == "On") checkCopySaki.Checked = true;
+			if (sc.aAfiReadM("CopySakiWrite","On",0) == "On") checkCopySaki.Checked = true;
 			else checkCopySaki.Checked = false;
 		}
 		//------------------------------------------------------------
