@@ -577,6 +577,14 @@ namespace F008
                   //見出しタイトル
                   if(sc.aLeftM(ar, 2)=="＋Ｍ")
                   {
+                    // The previous heading's text is written under its own title first.
+                    if (wtxt !="")
+                    {
+                         shosu ++;
+                         wcode=sc.aLeftZeroInt(shosu, 2);
+                         sub_MakeArd_Put(midasikanrino, "0", wcode, wTitle, cTitle, wtxt);
+                         wtxt="";
+                    }
                     cTitle = sc.aLeftMinusTrimstart(ar, 2);
                     cTitle=cTitle.Trim();
                   }
