@@ -727,8 +727,8 @@ namespace F008 {
 		private void labelFolder_DragDrop(object sender, System.Windows.Forms.DragEventArgs e) {
 			//ドロップしたファイルの一覧を取得
 			string[] files = ((string[]) e.Data.GetData(DataFormats.FileDrop));
-			// Only the first dropped item is used; GetData returns null for non-file drops, so
-			// files is assumed non-null here.
+			// Only the first dropped item is used; DragEnter accepts file drops alone, so files is
+			// non-null here.
 			string fn = files[0];
 			// Paths shorter than two characters are ignored silently, with no message.
 			if(fn.Length >= 2){
@@ -746,8 +746,9 @@ namespace F008 {
 			}
 		}
 		private void labelFolder_DragEnter(object sender, DragEventArgs e) {
-			// Any drag is accepted here; non-file drops are only checked on drop.
-			e.Effect = DragDropEffects.All;
+			// Only file drops are accepted; GetData in DragDrop would return null for other data.
+			if (e.Data.GetDataPresent(DataFormats.FileDrop)) e.Effect = DragDropEffects.All;
+			else e.Effect = DragDropEffects.None;
 		}
 
         //科目コードフォルダドロップ
@@ -769,7 +770,8 @@ namespace F008 {
 			}
 		}
 		private void labelFolderCode_DragEnter(object sender, DragEventArgs e) {
-			e.Effect = DragDropEffects.All;
+			if (e.Data.GetDataPresent(DataFormats.FileDrop)) e.Effect = DragDropEffects.All;
+			else e.Effect = DragDropEffects.None;
 		}
 
 		private void buttonFolder1_Leave(object sender, System.EventArgs e) {

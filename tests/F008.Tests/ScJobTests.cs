@@ -71,6 +71,15 @@ namespace F008.Tests
 			Assert.Equal(Dir + "/", Get<Label>(f, "labelFolder").Text);
 			Call(f, "labelFolderCode_DragDrop", null, Drop(Dir + "/"));
 			Assert.Equal(Dir + "/科目コード.ard", Get<Label>(f, "labelFolderCode").Text);
+			foreach (var enter in new[] { "labelFolder_DragEnter", "labelFolderCode_DragEnter" })
+			{
+				var text = new DragEventArgs(new DataObject(DataFormats.Text, "x"), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+				Call(f, enter, null, text);
+				Assert.Equal(DragDropEffects.None, text.Effect);
+				var file = Drop(Dir);
+				Call(f, enter, null, file);
+				Assert.Equal(DragDropEffects.All, file.Effect);
+			}
 			var texts = Messages(() => Call(f, "labelFolder_DragDrop", null, Drop(Dir + "/missing")));
 			Assert.Equal(new[] { "指定されたフォルダが存在しません。\r\nフォルダを指定して下さい。" }, texts);
 			Assert.Equal(Dir + "/", Get<Label>(f, "labelFolder").Text);
@@ -84,11 +93,14 @@ namespace F008.Tests
 		}
 
 		static DragEventArgs Drop(string path) =>
-			new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
+			new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
 
 		[Fact]
 		public void BackupShowsSettingsRegistersWithF917AndStartsIt()
 		{
+			var first = Open<T_Backup>();
+			Assert.All(new[] { "checkKousoku", "checkFolder", "checkHikaku", "checkMessOn", "checkCopySaki" }, c => Assert.True(Get<CheckBox>(first, c).Checked));
+			first.Close();
 			WriteAfi(MainInfo, "DataFolder=/data/", "CodeFolder=/code/");
 			WriteAfi(F917copy, "KousokuCopy=On", "FolderAdd=Off", "KousinHikaku=On", "KakuninMess=Off", "CopySakiWrite=On");
 			var f = Open<T_Backup>();
