@@ -386,6 +386,7 @@ namespace F008
                   RevIndex = treeView1.Nodes.IndexOf(tn);
 
                   WTitle = wTitleParent;
+                  CTitle = "";
               }
 
               if (cTitle != CTitle)
@@ -400,7 +401,7 @@ namespace F008
                   CTitle=cTitle;
 
                   // "0" marks the first record of a child heading. Later records that repeat the
-                  // same heading get "1" and add no new tree node.
+                  // same heading under the same parent get "1" and add no new tree node.
                   bitflg = "0";
               }
               else bitflg="1";
@@ -442,7 +443,7 @@ namespace F008
            {
               for(iI=1; iI<=gDataSu; iI++)
               {
-                 if (gDimTitle2[iI-1]==cTitle)
+                 if (gDimTitle2[iI-1]==cTitle && gDimTitle1[iI-1]==treeView1.SelectedNode.Parent?.Text)
                  {
                     irec=sc.aCnvToInt32(gDimRec[iI-1]);
 
