@@ -415,7 +415,7 @@ namespace F008
               gDimRec[iI-1] = bitflg + irec.ToString().PadLeft(4, '0');
            }
 
-           treeView1.Nodes[0].Expand();
+           if (treeView1.Nodes.Count > 0) treeView1.Nodes[0].Expand();
         }
         //======================================================
         void sub_TextDisp()
