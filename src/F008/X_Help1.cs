@@ -326,7 +326,7 @@ namespace F008 {
 			gDimTBody	= new string[gMaxTitleSu + 1];
 			string	WRK_Title1		= "";
 			string	WRK_Title1Z		= "";
-			string	WRK_Title1W		= "";
+			string	WRK_Title1W		= null;
 			string	WRK_Title2		= "";
 			string	WRK_Title2Z		= "";
 			string	WRK_Tbody		= "";
@@ -348,8 +348,9 @@ namespace F008 {
 				} else {
 							WRK_Title1Z	= WRK_Title1;
 				}
-				// A root node is added only when the chapter title changes; dd keeps the index of
-				// the newest root, and topics are always added under it.
+				// A root node is added for the first table (even with no chapter title) and when the
+				// chapter title changes; dd keeps the index of the newest root, and topics are always
+				// added under it.
 				if (WRK_Title1 != WRK_Title1W) {
 					tn				= new TreeNode(WRK_Title1, 0, 0);
 					treeView1.Nodes.Add(tn);
