@@ -550,6 +550,7 @@ namespace F008 {
             //FolderFile選択表示Form表示
             Y_FolderSan oYForm = new Y_FolderSan();
             oYForm.ShowDialog();
+            oYForm.Dispose();
 
             //ウインドウからの戻り値を取得
             zs = sc.aSend_Get(10, "sw");
@@ -573,6 +574,7 @@ namespace F008 {
             //FolderFile選択表示Form表示
             Y_FolderSan oYForm = new Y_FolderSan();
             oYForm.ShowDialog();
+            oYForm.Dispose();
 
             //ウインドウからの戻り値を取得
             zs = sc.aSend_Get(10, "sw");
