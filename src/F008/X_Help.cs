@@ -338,7 +338,7 @@ namespace F008
            TreeNode tn;
            int RevIndex=0;
 
-           string WTitle="";
+           string WTitle=null;
            string CTitle="";
            string cTitle="";
 
@@ -374,9 +374,9 @@ namespace F008
               wTitleParent = arti[4].Trim();            //親見出し
               cTitle       = arti[5].Trim();            //子見出し
 
-              // Records arrive in index order, so a new parent node is created only when the
-              // parent heading changes. RevIndex then points at that node for the child nodes that
-              // follow.
+              // Records arrive in index order, so a new parent node is created for the first record
+              // (even with no parent heading) and when the parent heading changes. RevIndex then
+              // points at that node for the child nodes that follow.
               if (wTitleParent != WTitle)
               {
                   tn = new TreeNode(wTitleParent , 0, 0);

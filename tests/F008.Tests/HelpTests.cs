@@ -62,7 +62,7 @@ namespace F008.Tests
 		{
 			string longBody = string.Concat(Enumerable.Range(1, 30).Select(i => "行" + i + "の説明です。\r\n"));
 			WriteSjis(Path.Combine(Dir, "D:", "SpPro03", "F008", "zData", "Manu_F008.txt"),
-				"－<ApliNa>試験</ApliNa><ManuNo>T-9</ManuNo>\r\n＋Ｔ第1章 一\r\n＋Ｍ短い\r\n短い本文\r\n＋Ｍ次\r\n次の本文\r\n＋Ｔ第2章 二\r\n＋Ｍ長い\r\n" + longBody);
+				"－<ApliNa>試験</ApliNa><ManuNo>T-9</ManuNo>\r\n＋Ｍ前書き\r\n前書きの本文\r\n＋Ｔ第1章 一\r\n＋Ｍ短い\r\n短い本文\r\n＋Ｍ次\r\n次の本文\r\n＋Ｔ第2章 二\r\n＋Ｍ長い\r\n" + longBody);
 			File.Copy(Manual, Manual + ".bak", true);
 			File.WriteAllText(Path.Combine(ExeFolder, "MainInfo.Afi"), "HensyuManu=On\r\n");
 			try
@@ -70,15 +70,16 @@ namespace F008.Tests
 				var help = OpenHelp(out _);
 				var tree = Get<TreeView>(help, "treeView1");
 				var text = Get<TextBox>(help, "textBox6");
-				Assert.Equal(new[] { "第1章 一", "第2章 二" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
-				Assert.Equal(new[] { "短い", "次" }, Topics(tree.Nodes[0]));
-				Assert.Equal(new[] { "長い" }, Topics(tree.Nodes[1]));
+				Assert.Equal(new[] { "", "第1章 一", "第2章 二" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+				Assert.Equal(new[] { "前書き" }, Topics(tree.Nodes[0]));
+				Assert.Equal(new[] { "短い", "次" }, Topics(tree.Nodes[1]));
+				Assert.Equal(new[] { "長い" }, Topics(tree.Nodes[2]));
 				Assert.Contains("試験", text.Text);
 				Assert.Contains("Manual No.T-9", text.Text);
-				tree.SelectedNode = tree.Nodes[0].Nodes[0];
+				tree.SelectedNode = tree.Nodes[1].Nodes[0];
 				Assert.Contains("短い本文", text.Text);
 				Assert.DoesNotContain("次の本文", text.Text);
-				tree.SelectedNode = tree.Nodes[1].Nodes[0];
+				tree.SelectedNode = tree.Nodes[2].Nodes[0];
 				Assert.Contains("行1の説明", text.Text);
 				Assert.Contains("行30の説明", text.Text);
 				Assert.True(File.ReadAllLines(Manual).Count(l => l.StartsWith("R")) > 2);
