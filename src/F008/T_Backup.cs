@@ -314,7 +314,7 @@ namespace F008
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "バックアップ";
-			this.Load += new System.EventHandler(this.T_Backup2_Load);
+			this.Load += new System.EventHandler(this.T_Backup_Load);
 			this.panel1.ResumeLayout(false);
 			this.ResumeLayout(false);
 
@@ -322,7 +322,7 @@ namespace F008
 		//--------------------------------------------------------------------------------------------------
 
 		//############################################################
-		private void T_Backup2_Load(object sender, System.EventArgs e)
+		private void T_Backup_Load(object sender, System.EventArgs e)
 		{
 			gApliCodeName = "F008";
 			gArcInfoFolder = sc.GetArcFolder_Info(gApliCodeName);
