@@ -163,8 +163,8 @@ namespace F008 {
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "ヘルプ１";
-			this.Load += new System.EventHandler(this.X_Help_Load);
-			this.Closed += new System.EventHandler(this.X_Help_Closed);
+			this.Load += new System.EventHandler(this.X_Help1_Load);
+			this.Closed += new System.EventHandler(this.X_Help1_Closed);
 			this.panelTextDisp.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.picTextDisp)).EndInit();
 			this.ResumeLayout(false);
@@ -173,7 +173,7 @@ namespace F008 {
 		}
 		#endregion
 
-		private void X_Help_Load(object sender, System.EventArgs e) {
+		private void X_Help1_Load(object sender, System.EventArgs e) {
 			string appPath = sc.GetArcFolder_Temp("F000");
 			sc.aAfiSet(appPath, "HelpForm.tmp", 15);
 			gFormTitle	= sc.aAfiReadM("FormTitle",			"ヘルプ", 0);
@@ -207,7 +207,7 @@ namespace F008 {
 			sub_Load();
 		}
 
-		private void X_Help_Closed(object sender, System.EventArgs e) {
+		private void X_Help1_Closed(object sender, System.EventArgs e) {
 			// The arrays are emptied on close so a late tree event finds no stale topics.
 			gDimTitle1 = new string[0];
 			gDimTitle2 = new string[0];
