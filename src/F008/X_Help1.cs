@@ -456,21 +456,21 @@ namespace F008 {
 
 			string	FontName					= "ＭＳ ゴシック";
 
-			Font mincho8							= new Font(FontName,  8, FontStyle.Regular);
-			Font mincho9							= new Font(FontName,  9, FontStyle.Regular);
-			Font mincho12							= new Font(FontName, 12, FontStyle.Regular);
+			Font gothic8							= new Font(FontName,  8, FontStyle.Regular);
+			Font gothic9							= new Font(FontName,  9, FontStyle.Regular);
+			Font gothic12							= new Font(FontName, 12, FontStyle.Regular);
 
-			Font mincho8b							= new Font(FontName,  8, FontStyle.Bold);
-			Font mincho9b							= new Font(FontName,  9, FontStyle.Bold);
-			Font mincho12b							= new Font(FontName, 12, FontStyle.Bold);
+			Font gothic8b							= new Font(FontName,  8, FontStyle.Bold);
+			Font gothic9b							= new Font(FontName,  9, FontStyle.Bold);
+			Font gothic12b							= new Font(FontName, 12, FontStyle.Bold);
 
-			Font mincho8i							= new Font(FontName,  8, FontStyle.Italic);
-			Font mincho9i							= new Font(FontName,  9, FontStyle.Italic);
-			Font mincho12i							= new Font(FontName, 12, FontStyle.Italic);
+			Font gothic8i							= new Font(FontName,  8, FontStyle.Italic);
+			Font gothic9i							= new Font(FontName,  9, FontStyle.Italic);
+			Font gothic12i							= new Font(FontName, 12, FontStyle.Italic);
 
-			int	WRK_FontHei8						= (int)g.MeasureString("あ",mincho8).Height;
-			int	WRK_FontHei9						= (int)g.MeasureString("あ",mincho9).Height;
-			int	WRK_FontHei12						= (int)g.MeasureString("あ",mincho12).Height;
+			int	WRK_FontHei8						= (int)g.MeasureString("あ",gothic8).Height;
+			int	WRK_FontHei9						= (int)g.MeasureString("あ",gothic9).Height;
+			int	WRK_FontHei12						= (int)g.MeasureString("あ",gothic12).Height;
 
 			string	FontKoumoku					= "";
 			string	WRK_DispText				= "";
@@ -495,7 +495,7 @@ namespace F008 {
 				WRK_String_MojiIchi		= "";
 				FontKoumoku				= "";
 				WRK_DispText			= "";
-				d						= mincho9;
+				d						= gothic9;
 				WRK_FontDispPlusPixel	= WRK_FontHei9;
 
 				// Size tags are checked in order <F0>, <F1>, <F2>; if a line has more than one,
@@ -503,19 +503,19 @@ namespace F008 {
 				if (sc.aInstr(WRK_String,"<F0>") > 0) {
 					FontKoumoku			= "<F0>";
 					WRK_String			= sc.aMojiRetuOkikae(WRK_String, FontKoumoku, "");
-					d					= mincho8;
+					d					= gothic8;
 					WRK_FontDispPlusPixel	= WRK_FontHei8;
 				}
 				if (sc.aInstr(WRK_String,"<F1>") > 0) {
 					FontKoumoku			= "<F1>";
 					WRK_String			= sc.aMojiRetuOkikae(WRK_String, FontKoumoku, "");
-					d					= mincho9;
+					d					= gothic9;
 					WRK_FontDispPlusPixel	= WRK_FontHei9;
 				}
 				if (sc.aInstr(WRK_String,"<F2>") > 0) {
 					FontKoumoku			= "<F2>";
 					WRK_String			= sc.aMojiRetuOkikae(WRK_String, FontKoumoku, "");
-					d					= mincho12;
+					d					= gothic12;
 					WRK_FontDispPlusPixel	= WRK_FontHei12;
 				}
 				// Bold and italic keep the size chosen above; a line with both <FB> and <FI> is
@@ -525,13 +525,13 @@ namespace F008 {
 					WRK_String			= sc.aMojiRetuOkikae(WRK_String, WRK_DispText, "");
 					switch (FontKoumoku) {
 						case "<F0>" :
-							d			= mincho8b;
+							d			= gothic8b;
 							break;
 						case "<F2>" :
-							d			= mincho12b;
+							d			= gothic12b;
 							break;
 						default:
-							d			= mincho9b;
+							d			= gothic9b;
 							break;
 					}
 				}
@@ -540,13 +540,13 @@ namespace F008 {
 					WRK_String			= sc.aMojiRetuOkikae(WRK_String, WRK_DispText, "");
 					switch (FontKoumoku) {
 						case "<F0>" :
-							d			= mincho8i;
+							d			= gothic8i;
 							break;
 						case "<F2>" :
-							d			= mincho12i;
+							d			= gothic12i;
 							break;
 						default:
-							d			= mincho9i;
+							d			= gothic9i;
 							break;
 					}
 				}
@@ -678,17 +678,17 @@ namespace F008 {
 			picTextDisp.Image					= myBitmap ;
 			myBitmap							= null;
 
-			mincho8.Dispose();
-			mincho9.Dispose();
-			mincho12.Dispose();
+			gothic8.Dispose();
+			gothic9.Dispose();
+			gothic12.Dispose();
 
-			mincho8b.Dispose();
-			mincho9b.Dispose();
-			mincho12b.Dispose();
+			gothic8b.Dispose();
+			gothic9b.Dispose();
+			gothic12b.Dispose();
 
-			mincho8i.Dispose();
-			mincho9i.Dispose();
-			mincho12i.Dispose();
+			gothic8i.Dispose();
+			gothic9i.Dispose();
+			gothic12i.Dispose();
 
 			g.Dispose();
 			return;
