@@ -176,7 +176,6 @@ namespace Comp
 			string frm = @"D:\ARC_Data\普通170[2003_7].ard";
 
 			string[] gg=new string[10];
-			int [] ff=new int[10];;
 			//	データベースアクセス用オープン
 			//			この時点の問題
 			//			1・キーフィールドを含むファイルレイアウトが完成している
